@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class ExitAdsOnEnable : MonoBehaviour
+{
+
+   
+
+    void Start()
+    {
+        
+    }
+
+    void OnEnable()
+    {
+       
+      
+    }
+
+}

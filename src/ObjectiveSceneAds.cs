@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ObjectiveSceneAds : MonoBehaviour {
+
+   
+    void Awake()
+    {
+    }
+    void OnEnable()
+    {
+    }
+    void Update(){
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PauseAdOnEnable : MonoBehaviour
+{
+    void OnEnable()
+    {
+    }
+    void OnDisable()
+    {
+    }
+}
