@@ -58,33 +58,33 @@ public class RingsCollectionPerLevel : MonoBehaviour {
 
         if (GameConstants.LevelCounter == 6)
         {
-            ringsTotalText.text = ringsTotal.ToString(); 
             ringsTotal = 7;
+            ringsTotalText.text = ringsTotal.ToString(); 
         }
 
         if (GameConstants.LevelCounter == 7)
         {
-            ringsTotalText.text = ringsTotal.ToString(); 
             ringsTotal = 8;
+            ringsTotalText.text = ringsTotal.ToString(); 
         }
 
         if (GameConstants.LevelCounter == 8)
         {
-            ringsTotalText.text = ringsTotal.ToString();
             ringsTotal = 9;
+            ringsTotalText.text = ringsTotal.ToString();
             
         }
 
         if (GameConstants.LevelCounter == 9)
         {
-            ringsTotalText.text = ringsTotal.ToString();
             ringsTotal = 10;
+            ringsTotalText.text = ringsTotal.ToString();
         }
 
         if (GameConstants.LevelCounter == 10)
         {
-            ringsTotalText.text = ringsTotal.ToString();
             ringsTotal = 11;
+            ringsTotalText.text = ringsTotal.ToString();
         }
 
 	}
