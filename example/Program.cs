@@ -20,12 +20,9 @@ public static class Program {
             var selection = Scenes.LevelSelection();
             Engine.Frame();
             var levels = GameObject.Find("Levels").transform;
-            if (level > n)
-            {
-                var off = Enumerable.Range(1, 10).Where(k => !levels.GetChild(k - 1).GetChild(1).gameObject.activeSelf);
-                Console.WriteLine("== Locks off: levels " + string.Join(", ", off));
-                return;
-            }
+            var off = Enumerable.Range(1, 10).Where(k => !levels.GetChild(k - 1).GetChild(1).gameObject.activeSelf);
+            Console.WriteLine("== Locks off: levels " + string.Join(", ", off));
+            if (level > n) return;
             var button = GameObject.Find(Scenes.LevelTag(level));
             if (button == null)
             {

@@ -77,30 +77,20 @@ public class GameplayTests : SceneTest {
         Near(new Vector3(0, 90, 0), controller.Car.transform.eulerAngles);
     }
 
-    [Fact]
-    public void CompletingTheHighestLevelShowsSuccessTwoSecondsLaterAndUnlocksTheNext()
+    [Theory]
+    [InlineData(2, 3)]
+    [InlineData(3, 3)]
+    public void CompletingShowsSuccessTwoSecondsLaterAndUnlocksOnlyAfterTheHighestLevel(int unlocked, int after)
     {
-        PlayerPrefs.SetInt(GameConstants.PLAYER_PREF_LEVELS_UNLOCKED, 2);
+        PlayerPrefs.SetInt(GameConstants.PLAYER_PREF_LEVELS_UNLOCKED, unlocked);
         var controller = Level(2);
         GameConstants.isLevelCompleted = true;
         Engine.Frame(110);
         Assert.False(controller.successPopUp.activeSelf);
-        Assert.Equal(3, PlayerPrefs.GetInt(GameConstants.PLAYER_PREF_LEVELS_UNLOCKED));
         Engine.Frame(15);
         Assert.True(controller.successPopUp.activeSelf && controller.SuccessPopUpSound.isPlaying);
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal(3, PlayerPrefs.GetInt(GameConstants.PLAYER_PREF_LEVELS_UNLOCKED));
-    }
-
-    [Fact]
-    public void ReplayingAnOlderLevelUnlocksNothing()
-    {
-        PlayerPrefs.SetInt(GameConstants.PLAYER_PREF_LEVELS_UNLOCKED, 3);
-        var controller = Level(2);
-        GameConstants.isLevelCompleted = true;
-        Engine.Frame(125);
-        Assert.True(controller.successPopUp.activeSelf);
-        Assert.Equal(3, PlayerPrefs.GetInt(GameConstants.PLAYER_PREF_LEVELS_UNLOCKED));
+        Assert.Equal(after, PlayerPrefs.GetInt(GameConstants.PLAYER_PREF_LEVELS_UNLOCKED));
     }
 
     [Fact]

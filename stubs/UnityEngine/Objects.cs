@@ -44,6 +44,7 @@ namespace UnityEngine
         public GameObject(string name)
         {
             this.name = name;
+            // Scene and UI objects share one transform class, so an Image's rectTransform is its own.
             transform = new RectTransform();
             transform.gameObject = this;
             Engine.objects.Add(this);
