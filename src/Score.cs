@@ -58,7 +58,7 @@ public class Score : MonoBehaviour
             scoreText.text = scoreString;
             scoreTextGO.text = scoreString;
 
-            StartCoroutine(ActiveTrueAfterDelay(Timer));
+            StartCoroutine(ActiveTrueAfterDelay(ring, Timer));
 
 
             // Compares against the stored value and saves at once, so a new best survives a quit.
@@ -76,7 +76,7 @@ public class Score : MonoBehaviour
         }
     }
 
-    IEnumerator ActiveTrueAfterDelay(float delay)
+    IEnumerator ActiveTrueAfterDelay(GameObject ring, float delay)
     {
         yield return new WaitForSeconds(delay);
         print("ActiveFalse");

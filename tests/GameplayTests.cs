@@ -265,10 +265,16 @@ public class GameplayTests : SceneTest {
         Assert.Equal("1", score.scoreTextGO.text);
         Assert.Equal("1", score.highScoreTextGO.text);
         Assert.Equal(1, PlayerPrefs.GetInt("HighScore"));
-        Engine.Frame(60 * 15 - 5);
+        Engine.Frame(60 * 5);
+        var second = Tagged("Ring", "Ring");
+        car.SendMessage("OnTriggerExit", second);
+        Engine.Frame(60 * 10 - 5);
         Assert.False(ring.gameObject.activeSelf);
         Engine.Frame(10);
         Assert.True(ring.gameObject.activeSelf);
+        Assert.False(second.gameObject.activeSelf);
+        Engine.Frame(60 * 5);
+        Assert.True(second.gameObject.activeSelf);
     }
 
     [Fact]
