@@ -9,7 +9,7 @@ public class Logo : MonoBehaviour {
     {
         GetComponent<GUITexture>().pixelInset = new Rect(0, 0, (Screen.width / 2.5f), (Screen.height / 4));
         // Moves on to the main menu after 10 seconds.
-        Invoke("a1", 10);
+        Invoke("LoadMainMenu", 10);
 	
 	}
 	
@@ -22,7 +22,7 @@ public class Logo : MonoBehaviour {
         speed = speed + speed;
 	}
 
-    void a1()
+    void LoadMainMenu()
     {
         Application.LoadLevel("MainMenu");
     }
