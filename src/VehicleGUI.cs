@@ -10,20 +10,20 @@ public class VehicleGUI : MonoBehaviour {
 	public Image barShiftGUI;
 	public Text speedText; 
 	public Text GearText;
-	private int gearst;
+	private int currentGear;
 
 	
 	private float thisAngle = -150;
 	void Update () {
 		var c = 	GetComponent<VehicleControl>(); 
-		gearst = c.currentGear;
+		currentGear = c.currentGear;
 		speedText.text = ((int) c.speed).ToString();
 
 		// At speed 1 or below the display shows N, whatever the gear.
-		if(gearst>0 && c.speed > 1)
+		if(currentGear>0 && c.speed > 1)
 		{
 			GearText.color = Color.green;
-			GearText.text = gearst.ToString();
+			GearText.text = currentGear.ToString();
 		}
 		else if(c.speed>1)
 		{
