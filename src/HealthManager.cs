@@ -3,12 +3,11 @@ using UnityEngine.UI;
 
 public class HealthManager : MonoBehaviour {
 
-    private float floatCounter;
-    private int intCounter = 10;
+    private int health = 10;
     
 	void Start () 
     {
-        intCounter = 10;
+        health = 10;
 	}
 	
 	void Update () 
@@ -30,12 +29,12 @@ public class HealthManager : MonoBehaviour {
             {
                 Handheld.Vibrate();
 
-                intCounter--;
+                health--;
                 
-                if (intCounter == 0)
+                if (health == 0)
                 {
                     GameConstants.isLevelFailed = true;
-                    intCounter = 10;
+                    health = 10;
                 }
             }
         }
@@ -46,10 +45,9 @@ public class HealthManager : MonoBehaviour {
     {
         if (healthBar != null)
         {
-             floatCounter= intCounter ;
              Vector3 scaler =  healthBar.rectTransform.localScale;
              // Bar width is health over 10; for example, 7 points left gives an x scale of 0.7.
-             scaler.x = floatCounter / 10;
+             scaler.x = health / 10f;
              healthBar.rectTransform.localScale = scaler;
         }
     }
